@@ -25,7 +25,7 @@ namespace Calbevex.SmartCard.App.Embedded
     /// <summary>
     /// Every hook returns success by default, so a module overrides only the stages it needs.
     /// </summary>
-    public abstract class SmartCardApp : App
+    public abstract class SmartCardApp : ExtApp.App
     {
         public virtual AppStatus Initialize(ISmartCardAppInstance appInstance, IController controller, IInitializationContext context, IDictionary<string, byte[]> data)
         {
